@@ -1,0 +1,69 @@
+using System.Diagnostics.Contracts;
+
+namespace FendaVia.Em2s.TimeSeries.ForecastData;
+
+/// <summary>
+/// Represents a forecast-time-based interval time series forecast
+/// </summary>
+/// <remarks>
+/// Represents the half-open interval [<see cref="ForecastIntervalQuery.StartTime"/>, <see cref="ForecastIntervalQuery.EndTime"/>)
+/// </remarks>
+public sealed class ForecastIntervalQuery
+{
+	/// <summary>
+	/// Not readonly, because the properties can replace either bound after construction.
+	/// </summary>
+	private DateTime startTime;
+	private DateTime endTime;
+
+	/// <summary>
+	/// Initializes a new instance of the <see cref="ForecastIntervalQuery" /> class.
+	/// </summary>
+	/// <param name="startTime">The interval start time in UTC (inclusive).</param>
+	/// <param name="endTime">The interval end time in UTC (exclusive).</param>
+	public ForecastIntervalQuery(DateTime startTime, DateTime endTime)
+	{
+		// Only the start time is checked here; the end time is only required to be no earlier than
+		// the start.
+		ValidationHelper.IsUtcDateTime(startTime, nameof(startTime));
+		ValidationHelper.HasNoMillisecond(startTime, nameof(startTime));
+
+		// An equal start and end gives an empty half-open interval.
+		Contract.Requires<ArgumentException>(startTime <= endTime);
+
+		this.startTime = startTime;
+		this.endTime = endTime;
+	}
+
+	/// <summary>
+	/// Gets or sets the forecast-time interval start time.
+	/// </summary>
+	public DateTime StartTime
+	{
+		get => this.startTime;
+		set
+		{
+			ValidationHelper.IsUtcDateTime(value, nameof(value));
+			ValidationHelper.HasNoMillisecond(value, nameof(value));
+
+			// The setters do not re-check start <= end, so changing one bound can invert the
+			// interval.
+			this.startTime = value;
+		}
+	}
+
+	/// <summary>
+	/// Gets or sets the forecast-time interval end time.
+	/// </summary>
+	public DateTime EndTime
+	{
+		get => this.endTime;
+		set
+		{
+			ValidationHelper.IsUtcDateTime(value, nameof(value));
+			ValidationHelper.HasNoMillisecond(value, nameof(value));
+
+			this.endTime = value;
+		}
+	}
+}
