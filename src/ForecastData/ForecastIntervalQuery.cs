@@ -29,7 +29,8 @@ public sealed class ForecastIntervalQuery
 		ValidationHelper.HasNoMillisecond(startTime, nameof(startTime));
 
 		// An equal start and end gives an empty half-open interval.
-		Contract.Requires<ArgumentException>(startTime <= endTime);
+		if (startTime > endTime)
+			throw new ArgumentException("The start time cannot be after the end time.", nameof(startTime));
 
 		this.startTime = startTime;
 		this.endTime = endTime;
