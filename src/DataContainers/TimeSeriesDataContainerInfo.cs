@@ -6,7 +6,7 @@ namespace FendaVia.Em2s.TimeSeries.DataContainers;
 /// <remarks>
 /// When applicable, the data container is mapped to an equivalent container type in a persistence layer (database).
 /// </remarks>
-public sealed class TimeSeriesDataContainerInfo
+public sealed class TimeSeriesDataContainerInfo : ITimeSeriesDataContainerInfo
 {
 	/// <summary>
 	/// Initializes a new instance of the <see cref="TimeSeriesDataContainerInfo" /> class.
@@ -30,6 +30,12 @@ public sealed class TimeSeriesDataContainerInfo
 	{
 		get;
 	}
+
+	/// <summary>
+	/// Gets the unique identifier; a stored container always has one.
+	/// </summary>
+	int? ITimeSeriesDataContainerInfo.Id
+		=> this.Id;
 
 	/// <summary>
 	/// Gets the name.
