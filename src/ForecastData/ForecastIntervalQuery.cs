@@ -23,10 +23,11 @@ public sealed class ForecastIntervalQuery
 	/// <param name="endTime">The interval end time in UTC (exclusive).</param>
 	public ForecastIntervalQuery(DateTime startTime, DateTime endTime)
 	{
-		// Only the start time is checked here; the end time is only required to be no earlier than
-		// the start.
+		// Both times are checked as the setters check them, and the end may not be before the start.
 		ValidationHelper.IsUtcDateTime(startTime, nameof(startTime));
 		ValidationHelper.HasNoMillisecond(startTime, nameof(startTime));
+		ValidationHelper.IsUtcDateTime(endTime, nameof(endTime));
+		ValidationHelper.HasNoMillisecond(endTime, nameof(endTime));
 
 		// An equal start and end gives an empty half-open interval.
 		if (startTime > endTime)

@@ -17,6 +17,13 @@ public class QueryAndCriteriaTests
 	}
 
 	[Fact]
+	public void ForecastIntervalQueryRefusesALocalOrMillisecondEndTime()
+	{
+		Assert.Throws<ArgumentException>(() => new ForecastIntervalQuery(Time, DateTime.SpecifyKind(Time.AddHours(1), DateTimeKind.Local)));
+		Assert.Throws<ArgumentException>(() => new ForecastIntervalQuery(Time, Time.AddHours(1).AddMilliseconds(1)));
+	}
+
+	[Fact]
 	public void InstantQueryReadsAtLeastOneSample()
 	{
 		var query = new InstantTimeSeriesQuery(Time);
