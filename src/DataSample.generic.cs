@@ -12,7 +12,7 @@ namespace FendaVia.Em2s.TimeSeries
 		/// <summary>
 		/// Shared empty map used by public constructors, which start with no status records.
 		/// </summary>
-		private static readonly IReadOnlyDictionary<DataSampleStatus, DataSampleRecord<TValue>> noStatusByValues = new Dictionary<DataSampleStatus, DataSampleRecord<TValue>>(0) ;
+		private static readonly IReadOnlyDictionary<DataSampleStatus, DataSampleRecord<TValue>> noRecordByStatus = new Dictionary<DataSampleStatus, DataSampleRecord<TValue>>(0) ;
 
 		private readonly DataSampleValue<TValue>        value ;
 		private readonly DataSampleStatusRecord<TValue> recordByStatus ;
@@ -28,7 +28,7 @@ namespace FendaVia.Em2s.TimeSeries
 		/// New samples are stamped now, not ignored, valid, Good quality and untagged.
 		/// </summary>
 		public DataSample( DateTime time, TValue value, DataSampleStatus status )
-			: this(time, DateTimeHelper.UtcNowPrecise, status, value, isIgnored : false, isValid : true, DataSampleQuality.Good, DataSampleTagCollection.Empty, noStatusByValues)
+			: this(time, DateTimeHelper.UtcNowPrecise, status, value, isIgnored : false, isValid : true, DataSampleQuality.Good, DataSampleTagCollection.Empty, noRecordByStatus)
 		{
 			ValidationHelper.IsUtcDateTime(time,   nameof(time));
 			ValidationHelper.HasNoMillisecond(time, nameof(time));

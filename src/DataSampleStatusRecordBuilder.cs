@@ -13,7 +13,7 @@ public sealed class DataSampleStatusRecordBuilder<TValue>
     /// <summary>
     /// Shared empty result, so building with no records allocates nothing.
     /// </summary>
-    private static readonly IReadOnlyDictionary<DataSampleStatus, DataSampleRecord<TValue>> noDataSamples = new Dictionary<DataSampleStatus, DataSampleRecord<TValue>>(0);
+    private static readonly IReadOnlyDictionary<DataSampleStatus, DataSampleRecord<TValue>> noRecordByStatus = new Dictionary<DataSampleStatus, DataSampleRecord<TValue>>(0);
     private readonly Dictionary<DataSampleStatus, DataSampleRecordBuilder<TValue>> recordByStatus;
 
     internal DataSampleStatusRecordBuilder()
@@ -61,7 +61,7 @@ public sealed class DataSampleStatusRecordBuilder<TValue>
     {
         if (recordByStatus.Count == 0)
         {
-            return noDataSamples;
+            return noRecordByStatus;
         }
 
         // Builds a new record for each status on every call, so records from separate builds are

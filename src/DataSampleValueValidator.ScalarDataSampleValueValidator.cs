@@ -19,7 +19,7 @@ namespace FendaVia.Em2s.TimeSeries
 					throw new ArgumentException(Em2sTimeSeriesResources.DoubleDataSamplePositiveInfinityValueNotSupported, argumentName) ;
 
 				if ( Double.IsNegativeInfinity(value) )
-					throw new ArgumentException(Em2sTimeSeriesResources.DoubleDataSamplePositiveNegativeValueNotSupported, argumentName) ;
+					throw new ArgumentException(Em2sTimeSeriesResources.DoubleDataSampleNegativeInfinityValueNotSupported, argumentName) ;
 
 				// Runs last, so a bad value is reported before a bad argument name.
 				base.Validate(value, argumentName);

@@ -60,20 +60,20 @@ namespace FendaVia.Em2s.TimeSeries
             // One comment can be attached to several times, so each time returns the same comment.
             // Distinct collapses these copies, and Single throws if zero or more than one distinct
             // comment is left.
-            var persistencedComment = (await this.repository
+            var persistedComment = (await this.repository
                 .FindAsync(dataContainer, timeSeries, criteria, cancellationToken).ConfigureAwait(false))
                 .SelectMany(c => c.Comments)
                 .Distinct()
                 .Single();
 
             return new DataSamplesComment(
-                persistencedComment.Id,
-                persistencedComment.Type,
-                persistencedComment.Message,
-                persistencedComment.CreatedBy,
-                persistencedComment.CreatedDateTime,
-                persistencedComment.UpdatedBy,
-                persistencedComment.UpdatedDateTime);
+                persistedComment.Id,
+                persistedComment.Type,
+                persistedComment.Message,
+                persistedComment.CreatedBy,
+                persistedComment.CreatedDateTime,
+                persistedComment.UpdatedBy,
+                persistedComment.UpdatedDateTime);
         }
 
         public Task DeleteAsync(TimeSeriesDataContainer dataContainer, ITimeSeries timeSeries, DataSamplesCommentDeletion dataSampleDeletion, CancellationToken cancellationToken = default(CancellationToken))
@@ -95,7 +95,7 @@ namespace FendaVia.Em2s.TimeSeries
             ValidationHelper.IsNotNull(timeSeries, "timeSeries");
             ValidationHelper.IsNotNull(dataSamplesCommentCriteria, "dataSamplesCommentCriteria");
 
-            var persistencedComments =
+            var persistedComments =
                 from ds in await this.repository
                     .FindAsync(dataContainer, timeSeries, dataSamplesCommentCriteria, cancellationToken).ConfigureAwait(false)
                 select new DataSamplesCommentTime(
@@ -111,7 +111,7 @@ namespace FendaVia.Em2s.TimeSeries
                     ).ToArray()));
             DataSamplesComments results = new DataSamplesComments();
 
-            results.Times.AddRange(persistencedComments);
+            results.Times.AddRange(persistedComments);
 
             return results;
         }
@@ -141,18 +141,18 @@ namespace FendaVia.Em2s.TimeSeries
             {
                 Id = updateData.Id
             };
-            var persistencedComment = (await this.repository.FindAsync(dataContainer, timeSeries, criteria, cancellationToken).ConfigureAwait(false))
+            var persistedComment = (await this.repository.FindAsync(dataContainer, timeSeries, criteria, cancellationToken).ConfigureAwait(false))
                 .SelectMany(c => c.Comments).Distinct()
                 .Single();
 
             return new DataSamplesComment(
-                persistencedComment.Id,
-                persistencedComment.Type,
-                persistencedComment.Message,
-                persistencedComment.CreatedBy,
-                persistencedComment.CreatedDateTime,
-                persistencedComment.UpdatedBy,
-                persistencedComment.UpdatedDateTime);
+                persistedComment.Id,
+                persistedComment.Type,
+                persistedComment.Message,
+                persistedComment.CreatedBy,
+                persistedComment.CreatedDateTime,
+                persistedComment.UpdatedBy,
+                persistedComment.UpdatedDateTime);
         }
 
         private readonly ITimeService timeService;
