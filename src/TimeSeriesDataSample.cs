@@ -31,7 +31,7 @@ namespace FendaVia.Em2s.TimeSeries
 
 		public override String ToString()
 		{
-			return StringHelper.FormatCurrentCulture("{0} (DataSample: {1})", TimeSeries, (Object)DataSample) ;
+			return StringHelper.FormatCurrentCulture("{0} (DataSample: {1})", TimeSeries, DataSample) ;
 		}
 	}
 }

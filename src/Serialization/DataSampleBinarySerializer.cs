@@ -156,10 +156,8 @@ public static class DataSampleBinarySerializer
 
 		dataSampleBuilder.WithValidity(sampleStruct.IsValid == 1);
 
-		// Cast from the builder to the sample after every field has been set.
-		var sample = (DataSample<double>)dataSampleBuilder;
-
-		return sample;
+		// The builder converts to the sample after every field has been set.
+		return dataSampleBuilder;
 	}
 
 	/// <summary>

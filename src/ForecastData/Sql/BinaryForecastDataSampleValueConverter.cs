@@ -47,9 +47,7 @@ public sealed class BinaryForecastDataSampleValueConverter<TValue> : IDataSample
 		var bytes = this.binarySerializer.Serialize(value);
 
 		// Only the compression level is configurable; the algorithm is always GZip.
-		bytes = CompressionHelper.Compress(bytes, CompressionAlgorithm.GZip, this.options.Value.DataCompressionLevel);
-
-		return bytes;
+		return CompressionHelper.Compress(bytes, CompressionAlgorithm.GZip, this.options.Value.DataCompressionLevel);
 	}
 
 	/// <summary>
